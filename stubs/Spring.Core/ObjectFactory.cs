@@ -21,9 +21,8 @@ namespace Spring.Objects
 
         public object Create(object parent, object configContext, XmlNode section)
         {
-            ObjectFactory factory = new ObjectFactory();
-            factory.mDefinitions = section;
-            return factory;
+            mDefinitions = section;
+            return this;
         }
 
         /// <summary>
