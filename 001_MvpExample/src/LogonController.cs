@@ -100,9 +100,8 @@ namespace MvpExample
         {
             mView = view;
             this.LogonView = view;
-            // This constructor does not set the service's Notifier, so the service keeps whatever
-            // notifier it already has.
-            mLogonService = logonService;
+            // Set through the property, so this controller becomes the service's notifier.
+            this.LogonService = logonService;
         }
 
         void mView_LogonEvent(object sender, EventArgs e)

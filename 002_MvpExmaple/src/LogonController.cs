@@ -36,8 +36,8 @@ namespace MvpExmaple
         {
             mView = view;
             mView.LogonEvent += new EventHandler(mView_LogonEvent);
-            // The service's notifier is not set here, unlike the LogonService property setter.
-            mLogonService = logonService;
+            // Set through the property, so this controller becomes the service's notifier.
+            this.LogonService = logonService;
         }
 
         #endregion

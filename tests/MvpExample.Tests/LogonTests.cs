@@ -73,7 +73,8 @@ namespace MvpExample.Tests
         {
             using (LogonForm form = new LogonForm())
             {
-                form.LogonController = new LogonController { LogonService = new LogonService() };
+                // The controller made with its service must still hear that service's answer.
+                new LogonController(form, new LogonService());
                 Assert.Equal(new[] { "About to perform logon", "Invliad User or Password" },
                     FormDriver.LogOn(form, "demo", "wrong"));
             }
@@ -115,6 +116,10 @@ namespace MvpExample.Tests
                 string before = FormDriver.Status(second).Text;
                 FormDriver.Click(first, "demo", "wrong");
                 Assert.Equal(before, FormDriver.Status(second).Text);
+
+                new MvpExmaple.LogonController(first, new MvpExmaple.LogonService());
+                FormDriver.Click(first, "demo", "wrong");
+                Assert.Equal("Invliad User or Password", FormDriver.Status(first).Text);
             }
         }
     }
