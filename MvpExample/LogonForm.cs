@@ -14,7 +14,7 @@ namespace MvpExample
             // Invoke blocks the calling thread until the delegate has run on the UI thread, so
             // values captured by the delegate are already set when UpdateUI returns.
             if (this.InvokeRequired)
-                this.Invoke((Delegate) uiDelegate);
+                this.Invoke(uiDelegate);
             else
                 uiDelegate();
         }
