@@ -10,7 +10,7 @@ namespace MvpExmaple
     public class LogonService : ILogonService
     {
         private INotify mNotifier = null;
-        #region IAuthenicateService Members
+        #region ILogonService Members
 
         public LogonService()
         {
